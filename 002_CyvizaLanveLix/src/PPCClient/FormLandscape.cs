@@ -5,14 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
-using DTOPlusInterfaceLib;
-using DTOPlusInterfaceLib.GDIMetafileSupport;
-
-using Cyviza.LanveLixPPC.ProxyClass;
-
-using LogErrors;
-using MaxComDataLib;
-
 namespace Cyviza.LanveLix.PPCClient
 {
 	/// <summary>
