@@ -3,7 +3,10 @@ using System.Xml.Serialization;
 
 using System.Drawing;
 using System.Windows.Forms;
+using System.IO;
+using System.Reflection;
 using Microsoft.Win32;
+using Cyviza.LanveLix.CommonMobile;
 
 namespace Cyviza.LanveLix.PPCClient
 {
@@ -113,6 +116,8 @@ namespace Cyviza.LanveLix.PPCClient
 
 
 		private PosNSizekeepr						landscape;		
+		private DataModel							dataModel;
+		private ControlStateController2				stateController;
 
 		public FormLandscape()
 		{
@@ -124,6 +129,39 @@ namespace Cyviza.LanveLix.PPCClient
 			// control when the keeper receives this form; earlier, those fields would still be
 			// null.
 			landscape = new PosNSizekeepr(this);
+
+			// The settings file lies beside the program's own assembly.
+			dataModel = new DataModel(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "settings.xml"), this);
+			cbFormats.Items.AddRange(dataModel.getRespondFormatArr());
+			DataModel.bindForAray(
+				new Control[] {cbInternatCode, tbOwnNumNet, tbThousNum, tbReplyTo, dtpFrom, dtpTo, cbFormats,
+								  rbDirect, rbMail, rbManual, rbIsReplyto, rbReplyToMail},
+				new string[,] {{"Text", "internatCode"}, {"Text", "ownNumNet"}, {"Text", "thousNum"}, {"Text", "replyToAddr"},
+								  {"Value", "FromDate"}, {"Value", "ToDate"}, {"Text", "RespondFormat"},
+								  {"Checked", "IsDirectSend"}, {"Checked", "IsMailSend"}, {"Checked", "IsFileSend"},
+								  {"Checked", "isReplyTo"}, {"Checked", "isNotReplyTo"}},
+				dataModel);
+
+			stateController = new ControlStateController2(dataModel);
+			DataModel.bindForAray(
+				new Control[] {lblMailProfile, cbProfileSelect, rbIsReplyto, rbReplyToMail, tbReplyTo},
+				new string[,] {{"Visible", "IsMailProfileVisible"}, {"Visible", "IsMailProfileVisible"},
+								  {"Enabled", "IsAltAddrChooseEnabled"}, {"Enabled", "IsAltAddrChooseEnabled"}, {"Enabled", "IsAltAddrChooseEnabled"}},
+				stateController);
+			dataModel.IsReplyToChanged += new System.EventHandler(this.dataModel_IsReplyToChanged);
+			if (dataModel.IsMailSend)
+				stateController.SetIsMailSend();
+			else if (dataModel.IsFileSend)
+				stateController.SetIsFileSend();
+			else
+				stateController.SetIsDirectSend();
+			stateController.SetStatus();
+
+			this.rbDirect.CheckedChanged += new System.EventHandler(this.rbSendType_CheckedChanged);
+			this.rbMail.CheckedChanged += new System.EventHandler(this.rbSendType_CheckedChanged);
+			this.rbManual.CheckedChanged += new System.EventHandler(this.rbSendType_CheckedChanged);
+			this.rbIsReplyto.CheckedChanged += new System.EventHandler(this.rbReply_CheckedChanged);
+			this.rbReplyToMail.CheckedChanged += new System.EventHandler(this.rbReply_CheckedChanged);
 		}
 
 
@@ -655,6 +693,45 @@ namespace Cyviza.LanveLix.PPCClient
 			Application.Exit();
 		}
 
+
+		/// <summary>
+		/// Stores the chosen send type at once: a binding writes back only when its own control is
+		/// validated, and the radio that loses its check is never validated.
+		/// </summary>
+		private void rbSendType_CheckedChanged(object sender, System.EventArgs e)
+		{
+			if (sender == rbDirect && rbDirect.Checked)
+			{
+				dataModel.IsDirectSend = true;
+				stateController.SetIsDirectSend();
+			}
+			else if (sender == rbMail && rbMail.Checked)
+			{
+				dataModel.IsMailSend = true;
+				stateController.SetIsMailSend();
+			}
+			else if (sender == rbManual && rbManual.Checked)
+			{
+				dataModel.IsFileSend = true;
+				stateController.SetIsFileSend();
+			}
+		}
+
+		private void rbReply_CheckedChanged(object sender, System.EventArgs e)
+		{
+			if (((RadioButton)sender).Checked)
+				dataModel.isReplyTo = (sender == rbIsReplyto);
+		}
+
+		/// <summary>
+		/// Binding listens for isReplyToChanged, in the property's own case, so the reply radios
+		/// follow the model's IsReplyToChanged here.
+		/// </summary>
+		private void dataModel_IsReplyToChanged(object sender, System.EventArgs e)
+		{
+			rbIsReplyto.Checked = dataModel.isReplyTo;
+			rbReplyToMail.Checked = dataModel.isNotReplyTo;
+		}
 
 		private void pictureBox1_ParentChanged(object sender, System.EventArgs e)
 		{
