@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Cyviza.LanveLix;
 using Cyviza.LanveLix.CommonMobile;
@@ -149,6 +150,39 @@ namespace CyvizaLanveLix.Tests
 			controller.SetIsDirectSend();
 			Assert.False(controller.IsMailProfileVisible || controller.IsAltAddrChooseEnabled);
 			Assert.True(dm.isReplyTo);
+		}
+
+		[Fact]
+		public void BackAndForwardMoveBetweenTheTabs()
+		{
+			using (FormLandscape form = NewForm())
+			{
+				TabControl tabs = Find<TabControl>(form, "tabControl1");
+				Button btnForward = Find<Button>(form, "btnForward");
+				Button btnBack = Find<Button>(form, "btnBack");
+				btnBack.PerformClick();
+				Assert.Equal(0, tabs.SelectedIndex);
+				for (int i = 0; i < 4; i++)
+					btnForward.PerformClick();
+				Assert.Equal(3, tabs.SelectedIndex);
+				btnBack.PerformClick();
+				Assert.Equal(2, tabs.SelectedIndex);
+			}
+		}
+
+		[Fact]
+		public void LastMonthPresetSetsTheDatesAndThePeriod()
+		{
+			using (FormLandscape form = NewForm())
+			{
+				MenuItem lastMonth = (MenuItem)typeof(FormLandscape).GetField("menuItem3", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+				Assert.Equal("Прошлый месяц", lastMonth.Text);
+				lastMonth.PerformClick();
+				DateTime thisMonth = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+				Assert.Equal(thisMonth.AddMonths(-1), Find<DateTimePicker>(form, "dtpFrom").Value);
+				Assert.Equal(thisMonth.AddDays(-1), Find<DateTimePicker>(form, "dtpTo").Value);
+				Assert.True(new DataModel(SettingsFile, null).isLastMonthPreset);
+			}
 		}
 	}
 }

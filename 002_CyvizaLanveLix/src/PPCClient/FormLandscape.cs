@@ -281,14 +281,17 @@ namespace Cyviza.LanveLix.PPCClient
 			// menuItem2
 			// 
 			this.menuItem2.Text = "Все время";
+			this.menuItem2.Click += new System.EventHandler(this.menuItem2_Click);
 			// 
 			// menuItem3
 			// 
 			this.menuItem3.Text = "Прошлый месяц";
+			this.menuItem3.Click += new System.EventHandler(this.menuItem3_Click);
 			// 
 			// menuItem4
 			// 
 			this.menuItem4.Text = "Текущий месяц";
+			this.menuItem4.Click += new System.EventHandler(this.menuItem4_Click);
 			// 
 			// tabControl1
 			// 
@@ -516,6 +519,7 @@ namespace Cyviza.LanveLix.PPCClient
 			this.btnPreset.Size = new System.Drawing.Size(192, 20);
 			this.btnPreset.TabIndex = 1;
 			this.btnPreset.Text = "Готовые диапазоны....";
+			this.btnPreset.Click += new System.EventHandler(this.btnPreset_Click);
 			// 
 			// dtpFrom
 			// 
@@ -622,6 +626,7 @@ namespace Cyviza.LanveLix.PPCClient
 			this.btnForward.Size = new System.Drawing.Size(60, 20);
 			this.btnForward.TabIndex = 1;
 			this.btnForward.Text = "Далее";
+			this.btnForward.Click += new System.EventHandler(this.btnForward_Click);
 			// 
 			// btnBack
 			// 
@@ -630,6 +635,7 @@ namespace Cyviza.LanveLix.PPCClient
 			this.btnBack.Size = new System.Drawing.Size(60, 20);
 			this.btnBack.TabIndex = 2;
 			this.btnBack.Text = "Назад";
+			this.btnBack.Click += new System.EventHandler(this.btnBack_Click);
 			// 
 			// pnlErrorLbl
 			// 
@@ -731,6 +737,49 @@ namespace Cyviza.LanveLix.PPCClient
 		{
 			rbIsReplyto.Checked = dataModel.isReplyTo;
 			rbReplyToMail.Checked = dataModel.isNotReplyTo;
+		}
+
+		private void btnBack_Click(object sender, System.EventArgs e)
+		{
+			if (tabControl1.SelectedIndex > 0)
+				tabControl1.SelectedIndex = tabControl1.SelectedIndex - 1;
+		}
+
+		private void btnForward_Click(object sender, System.EventArgs e)
+		{
+			if (tabControl1.SelectedIndex < tabControl1.TabCount - 1)
+				tabControl1.SelectedIndex = tabControl1.SelectedIndex + 1;
+		}
+
+		private void btnPreset_Click(object sender, System.EventArgs e)
+		{
+			presetMenu.Show(btnPreset, new Point(0, btnPreset.Height));
+		}
+
+		/// <summary>
+		/// Each preset sets the dates before the preset itself, because a date set outside binding
+		/// resets Period to noSet. The date pickers follow through FromDateChanged and ToDateChanged.
+		/// </summary>
+		private void menuItem2_Click(object sender, System.EventArgs e)
+		{
+			dataModel.FromDate = new DateTime(2006, 1, 1);
+			dataModel.ToDate = DateTime.Today;
+			dataModel.isAllTimePreset = true;
+		}
+
+		private void menuItem3_Click(object sender, System.EventArgs e)
+		{
+			DateTime thisMonth = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+			dataModel.FromDate = thisMonth.AddMonths(-1);
+			dataModel.ToDate = thisMonth.AddDays(-1);
+			dataModel.isLastMonthPreset = true;
+		}
+
+		private void menuItem4_Click(object sender, System.EventArgs e)
+		{
+			dataModel.FromDate = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+			dataModel.ToDate = DateTime.Today;
+			dataModel.isThisMonthPreset = true;
 		}
 
 		private void pictureBox1_ParentChanged(object sender, System.EventArgs e)
