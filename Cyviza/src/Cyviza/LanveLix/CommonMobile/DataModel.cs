@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using maxutil;
-using System.Xml;
-using System.IO;
 
 namespace Cyviza.LanveLix.CommonMobile
 {
@@ -32,9 +30,6 @@ namespace Cyviza.LanveLix.CommonMobile
         public DataModel(string settingsFile, Control frm)
         {
             localSettings = new XMLParametersHolder(settingsFile);
-
-            StringWriter sw = new StringWriter();
-            XmlTextWriter x = new XmlTextWriter(sw);
         }
         public bool IsDirectSend
         {
